@@ -153,8 +153,10 @@ public class Scene
 		{
 			screen.AppendLine("== " + panel.name + " ==");
 			Describe(panel.transform, screen);
+			if (panel.name != "panelPlay")
+				continue;
 			char[,] tiles = TileController.tileController.tiles;
-			for (int y = 0; panel.name == "panelPlay" && y < tiles.GetLength(1); y++)
+			for (int y = 0; y < tiles.GetLength(1); y++)
 			{
 				screen.Append("  ");
 				for (int x = 0; x < tiles.GetLength(0); x++)
