@@ -43,7 +43,7 @@ public class MenuHome : MonoBehaviour
 		GameController.gamecontroller.MenuHome_Hide ();
 		GameController.gamecontroller.MenuPlay_Show ();
 
-		// A new game loads its settings before opening data. Continue skips both of these calls.
+		// A new game loads its settings before opening data, as Continue does when no save game opens.
 		CrosswordsAlgorithm.crosswordsAlgorithm.setSettingForPlay ();
 		CrosswordsAlgorithm.crosswordsAlgorithm.OpenData ();
 		
@@ -61,6 +61,7 @@ public class MenuHome : MonoBehaviour
 		// state.
 		if(!CrosswordsAlgorithm.crosswordsAlgorithm.OpenSaveGame ()) 
 		{
+			CrosswordsAlgorithm.crosswordsAlgorithm.setSettingForPlay ();
 			CrosswordsAlgorithm.crosswordsAlgorithm.OpenData ();
 		}
 		
