@@ -76,7 +76,7 @@ public class Keyboard : MonoBehaviour
 			{
 				wordToKeyboard [b] = word [b];
 			}
-			for (int l = word.Length; l < 10; l++) 
+			for (int l = word.Length; l < keyboardCount; l++) 
 			{
 				wordToKeyboard [l] = ' ';
 			}
@@ -93,7 +93,7 @@ public class Keyboard : MonoBehaviour
 				keyObject [i].GetComponentInChildren<Text> ().text = wordToKeyboard [px].ToString ().ToUpper ();
 				i++;
 			}
-			for (int j = word.Length; j < 10; j++) 
+			for (int j = word.Length; j < keyboardCount; j++) 
 			{
 				// Unity's Text stores null as empty text, so checkKey ignores these keys.
 				keyObject[j].GetComponentInChildren<Text> ().text = null;
@@ -110,7 +110,7 @@ public class Keyboard : MonoBehaviour
 			// Normal fills every slot after the word with a random letter from the current
 			// language's alphabet. Unknown languages use English. A 6-letter word gets 4 such
 			// letters, and then all ten slots are shuffled.
-			for (int l = word.Length; l < 10; l++) 
+			for (int l = word.Length; l < keyboardCount; l++) 
 			{
 				int ran;
 				// These names must equal the "language" values in the XML, which
