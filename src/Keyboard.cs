@@ -183,60 +183,60 @@ public class Keyboard : MonoBehaviour
 	/// </summary>
 	public void btnKey1()
 	{
-		checkKey (key1.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key1.GetComponentInChildren<Text> ().text);
 	}
 
 	public void btnKey2()
 	{
-		checkKey (key2.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key2.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey3()
 	{
-		checkKey (key3.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key3.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey4()
 	{
-		checkKey (key4.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key4.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey5()
 	{
-		checkKey (key5.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key5.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey6()
 	{
-		checkKey (key6.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key6.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey7()
 	{
-		checkKey (key7.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key7.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey8()
 	{
-		checkKey (key8.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key8.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey9()
 	{
-		checkKey(key9.GetComponentInChildren<Text> ().text.ToString());
+		checkKey(key9.GetComponentInChildren<Text> ().text);
 		
 	}
 	
 	public void btnKey10()
 	{
-		checkKey (key10.GetComponentInChildren<Text> ().text.ToString());
+		checkKey (key10.GetComponentInChildren<Text> ().text);
 		
 	}
 

@@ -34,7 +34,7 @@ public class MenuHome : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("ScreenCurrent",1);
 		// Shows the saved difficulty, or the Easy label when none is saved.
-		LanguageController.languageController.txtDifficulty_Home.text = PlayerPrefs.GetString("DifficultyLevel",LanguageController.languageController.temp_txtEasy).ToUpper().ToString();
+		LanguageController.languageController.txtDifficulty_Home.text = PlayerPrefs.GetString("DifficultyLevel",LanguageController.languageController.temp_txtEasy).ToUpper();
 	}
 
 	public void ButtonPlayGame()
