@@ -112,38 +112,31 @@ public class Keyboard : MonoBehaviour
 			// letters, and then all ten slots are shuffled.
 			for (int l = word.Length; l < keyboardCount; l++) 
 			{
-				int ran;
 				// These names must equal the "language" values in the XML, which
 				// LanguageController copies into tempLanguage.
 				if (LanguageController.languageController.tempLanguage == "English") 
 				{
-					ran = Random.Range(0,keyboardEN.Length);
-					wordToKeyboard [l] = keyboardEN[ran];
+					wordToKeyboard [l] = keyboardEN[Random.Range(0,keyboardEN.Length)];
 				}
 				else if (LanguageController.languageController.tempLanguage == "Deutsch") 
 				{
-					ran = Random.Range(0,keyboardDE.Length);
-					wordToKeyboard [l] = keyboardDE[ran];
+					wordToKeyboard [l] = keyboardDE[Random.Range(0,keyboardDE.Length)];
 				}
 				else if(LanguageController.languageController.tempLanguage == "русский")
 				{
-					ran = Random.Range(0,keyboardRU.Length);
-					wordToKeyboard [l] = keyboardRU[ran];
+					wordToKeyboard [l] = keyboardRU[Random.Range(0,keyboardRU.Length)];
 				}
 				else if(LanguageController.languageController.tempLanguage == "Español")
 				{
-					ran = Random.Range(0,keyboardES.Length);
-					wordToKeyboard [l] = keyboardES[ran];
+					wordToKeyboard [l] = keyboardES[Random.Range(0,keyboardES.Length)];
 				}
 				else if(LanguageController.languageController.tempLanguage == "Norsk")
 				{
-					ran = Random.Range(0,keyboardNO.Length);
-					wordToKeyboard [l] = keyboardNO[ran];
+					wordToKeyboard [l] = keyboardNO[Random.Range(0,keyboardNO.Length)];
 				}
 				else
 				{
-					ran = Random.Range(0,keyboardEN.Length);
-					wordToKeyboard [l] = keyboardEN[ran];
+					wordToKeyboard [l] = keyboardEN[Random.Range(0,keyboardEN.Length)];
 				}
 
 
