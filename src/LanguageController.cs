@@ -49,7 +49,7 @@ public class LanguageController : MonoBehaviour
 	public Text txtLanguageDutch_Language;
 	public Text txtLanguagePortuguese_Language;
 
-	Dictionary<string, string> obj;
+	Dictionary<string, string> languageEntry;
 	List<Dictionary<string, string>> languages = new List<Dictionary<string, string>>();
 	/// <summary>
 	/// Never assigned in this class, so it stays 0 and the first parsed entry is used.
@@ -84,128 +84,128 @@ public class LanguageController : MonoBehaviour
 			XmlNodeList languageProperties = childrenNode.ChildNodes;
 			// Only the names tested below are kept and all other children are ignored. A name that
 			// repeats inside one element makes Dictionary.Add throw ArgumentException.
-			obj = new Dictionary<string, string>();
+			languageEntry = new Dictionary<string, string>();
 			foreach (XmlNode x in languageProperties) {
 				if(x.Name == "language")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageEnglish")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageGerman")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageRussian")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageNorway")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageSpanish")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageItalia")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageFrench")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguageDutch")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "nameLanguagePortuguese")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}						
 				if(x.Name == "nameGame")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "play"){
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "continue"){
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "newGame"){
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "solve")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "back")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "exit")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "question")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "win")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "lose")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "languageGame")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "difficultyLevel"){
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "easy")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "normal")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "hard")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "remindtitle")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "remindscripbe")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "ratetitle")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "ratedescripbe")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 				if(x.Name == "noconnection")
 				{
-					obj.Add(x.Name,x.InnerText);
+					languageEntry.Add(x.Name,x.InnerText);
 				}
 			}
 			// Each call appends to languages. Calling setLanguage again adds a second copy, and
 			// languageID still indexes the full list.
-			languages.Add(obj);
+			languages.Add(languageEntry);
 		}
 
 		///// CHANGE Language for text /////
