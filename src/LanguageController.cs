@@ -79,9 +79,9 @@ public class LanguageController : MonoBehaviour
 		// Matches "language" elements at any depth. A "language" child element is therefore also
 		// listed and gets its own, mostly empty, dictionary.
 		XmlNodeList language = xmlDoc.GetElementsByTagName ("language");
-		foreach (XmlNode childrenNode in language) 
+		foreach (XmlNode languageNode in language) 
 		{
-			XmlNodeList languageProperties = childrenNode.ChildNodes;
+			XmlNodeList languageProperties = languageNode.ChildNodes;
 			// Only the names tested below are kept and all other children are ignored. A name that
 			// repeats inside one element makes Dictionary.Add throw ArgumentException.
 			languageEntry = new Dictionary<string, string>();
